@@ -6,6 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public static class Play {
+	public static GameObject[] Named(string n) => Engine.world.Where(g => g.name.StartsWith(n)).ToArray();
+
 	public static void Scene(int level) {
 		var player = new GameObject("player");
 		var ps = player.AddComponent<PlayerScript>(); ps.speed = 10; ps.maxsped = 2;
@@ -36,8 +38,7 @@ public static class Play {
 		if (a[0] == "key") { Input.anyKey = true; Engine.Frame(0.02f); Input.anyKey = false; }
 		var t = GameObject.Find("Score").GetComponent<Text>();
 		var p = GameObject.Find("player");
-		int count(string n) => Engine.world.Count(g => g.name.StartsWith(n));
-		return $"{t.text} | red {t.color.r == 1} | splash {GameObject.Find("GGJSplash") != null} | y {p.transform.position.y:0.00} turn {p.transform.eulerAngles.z:0} speed {p.GetComponent<Rigidbody2D>().velocity.magnitude:0.00} | stones {count("stone")} clouds {count("cloud")}";
+		return $"{t.text} | red {t.color.r == 1} | splash {GameObject.Find("GGJSplash") != null} | y {p.transform.position.y:0.00} turn {p.transform.eulerAngles.z:0} speed {p.GetComponent<Rigidbody2D>().velocity.magnitude:0.00} | stones {Named("stone").Length} clouds {Named("cloud").Length}";
 	}
 
 	static void Main() {

@@ -3,14 +3,14 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // Each test plays the start's scene from an empty world.
 public class GameTests {
 	public GameTests() {
 		GameManager.instance = null; Engine.world.Clear(); Input.axes.Clear();
-		Engine.loadScene = Play.Scene; Play.Scene(0);
+		Engine.loadScene = Scene; Scene(0);
 	}
-	static GameObject[] Named(string n) => Engine.world.Where(g => g.name.StartsWith(n)).ToArray();
 	static Text Score => GameObject.Find("Score").GetComponent<Text>();
 	static GameObject Player => GameObject.Find("player");
 	static float Speed => Player.GetComponent<Rigidbody2D>().velocity.magnitude;
@@ -18,9 +18,9 @@ public class GameTests {
 	[Fact]
 	public void RoundShowsTheSplashThenCountsWholeSeconds() {
 		Assert.Single(Named("GameManager"));
-		Play.Run("wait 0.9");
+		Run("wait 0.9");
 		Assert.NotNull(GameObject.Find("GGJSplash"));
-		Play.Run("wait 2.2");
+		Run("wait 2.2");
 		Assert.Null(GameObject.Find("GGJSplash"));
 		Assert.Equal("Score : 2", Score.text);
 	}
@@ -42,50 +42,50 @@ public class GameTests {
 
 	[Fact]
 	public void PlayerTurnsIsHeldBeforePlayAndIsCappedOnlyNearZero() {
-		Play.Run("push 0 -10");
-		Play.Run("scroll 1");
-		Play.Run("wait 0.2");
+		Run("push 0 -10");
+		Run("scroll 1");
+		Run("wait 0.2");
 		Assert.Equal(100, Player.transform.eulerAngles.z, 3);
 		Assert.Equal(0, Speed);
-		Play.Run("wait 1");
-		Play.Run("push 0 -10");
-		Play.Run("wait 0.02");
+		Run("wait 1");
+		Run("push 0 -10");
+		Run("wait 0.02");
 		Assert.Equal(2, Speed, 3);
-		Play.Run("push 0 -10");
-		Play.Run("wait 0.02");
+		Run("push 0 -10");
+		Run("wait 0.02");
 		Assert.Equal(10, Speed, 3);
 	}
 
 	[Fact]
 	public void FallingOffEndsTheRoundAndAnyKeyRestartsIt() {
-		Play.Run("wait 2");
-		Play.Run("push 0 -10");
-		Play.Run("wait 3.2");
+		Run("wait 2");
+		Run("push 0 -10");
+		Run("wait 3.2");
 		var end = Score;
 		var final = end.text;
-		Play.Run("wait 1");
+		Run("wait 1");
 		Assert.Equal(final, end.text);
 		Assert.Equal(new Color(1, 0, 0), end.color);
 		Assert.Equal(60, end.transform.localPosition.y);
 		var gm = Named("GameManager").Single();
-		Play.Run("key");
+		Run("key");
 		Assert.Same(gm, Named("GameManager").Single());
 		Assert.Single(Named("player"));
-		Play.Run("wait 1.9");
+		Run("wait 1.9");
 		Assert.NotNull(GameObject.Find("GGJSplash"));
 		Assert.Equal("Score : 0", Score.text);
-		Play.Run("wait 1.2");
+		Run("wait 1.2");
 		Assert.Equal("Score : 1", Score.text);
 	}
 
 	[Fact]
 	public void CloudsSpawnOneMoreAtTheCentreAndGoPast20() {
-		Play.Run("wait 0.02");
+		Run("wait 0.02");
 		var first = Named("cloud")[0];
 		Assert.Equal(13.29f, Named("cloud")[1].transform.position.x);
-		Play.Run("wait 9.8");
+		Run("wait 9.8");
 		Assert.Equal(3, Named("cloud").Length);
-		Play.Run("wait 0.3");
+		Run("wait 0.3");
 		Assert.DoesNotContain(first, Engine.world);
 	}
 }
