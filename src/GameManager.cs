@@ -49,8 +49,8 @@ public class GameManager : MonoBehaviour {
 
 		DontDestroyOnLoad (gameObject);
 
-		Instantiate (playerInstance, new Vector2 (0,0), Quaternion.identity);
-		Instantiate (batuInstance, new Vector2(0,0), Quaternion.identity);
+		Instantiate (playerInstance, Vector2.zero, Quaternion.identity);
+		Instantiate (batuInstance, Vector2.zero, Quaternion.identity);
 		Instantiate (awanInstance, new Vector3(0f,0f,-2.0f), Quaternion.identity);
 
 
@@ -73,8 +73,8 @@ public class GameManager : MonoBehaviour {
 
 		scoreText = GameObject.Find ("Score").GetComponent<Text>();
 
-		Instantiate (playerInstance, new Vector2 (0,0), Quaternion.identity);
-		Instantiate (batuInstance, new Vector2(0,0), Quaternion.identity);
+		Instantiate (playerInstance, Vector2.zero, Quaternion.identity);
+		Instantiate (batuInstance, Vector2.zero, Quaternion.identity);
 		Instantiate (awanInstance, new Vector3(0f,0f,-2.0f), Quaternion.identity);
 		Invoke ("playON", 2f);
 	}

@@ -8,6 +8,7 @@ namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
+		public static Vector2 zero;
 		public float magnitude => (float)System.Math.Sqrt(x * x + y * y);
 		public Vector2 normalized => magnitude > 0 ? this * (1 / magnitude) : this;
 		public static Vector2 operator *(Vector2 v, float f) => new Vector2(v.x * f, v.y * f);
