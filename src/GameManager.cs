@@ -138,7 +138,7 @@ public class GameManager : MonoBehaviour {
 	{
 		isEnd = true;
 		Scoring = (int)scoreFloat;
-		scoreText.color = new Color (1, 0, 0);
+		scoreText.color = Color.red;
 		scoreText.transform.localPosition = new Vector2 (0, 60);
 
 		// gameOver is called every frame while the player is below -6, so this keeps polling for a

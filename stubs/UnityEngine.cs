@@ -20,7 +20,7 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 	}
 	public struct Quaternion { public static Quaternion identity; }
-	public struct Color { public float r, g, b; public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; } }
+	public struct Color { public float r, g, b; public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; } public static Color red = new(1, 0, 0); }
 
 	public class Object {
 		public static GameObject Instantiate(GameObject o) => Instantiate(o, o.transform.position, Quaternion.identity);
